@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+
+namespace Welvevex.Matchreporting.Forms.Predicates
+{
+    public class GreaterThanValue : Predicate, IEquatable<GreaterThanValue>
+    {
+        [JsonConstructor]
+        public GreaterThanValue(Guid fieldId, object value, bool inclusive)
+        {
+            FieldId = fieldId;
+            Value = value ?? throw new ArgumentNullException(nameof(value));
+            Inclusive = inclusive;
+        }
+
+        /// <summary>
+        /// Copying goes through the public constructor, so Value is checked for null again; the
+        /// operand object itself is shared, not cloned.
+        /// </summary>
+        private GreaterThanValue(GreaterThanValue other) : this(other.FieldId, other.Value, other.Inclusive)
+        {
+        }
+
+        public Guid FieldId { get; }
+        public object Value { get; }
+        public bool Inclusive { get; }
+
+        public override GreaterThanValue DeepCopy()
+        {
+            return new GreaterThanValue(this);
+        }
+
+        public override bool Equals(object? obj)
+        {
+            return Equals(obj as GreaterThanValue);
+        }
+
+        public override bool Equals(Predicate? other)
+        {
+            return Equals(other as GreaterThanValue);
+        }
+
+        public bool Equals(GreaterThanValue? other)
+        {
+            return base.Equals(other) &&
+                   FieldId.Equals(other!.FieldId) &&
+                   Inclusive.Equals(other.Inclusive) &&
+                   Value.Equals(other.Value);
+        }
+
+        public override int GetHashCode()
+        {
+            // Value is hashed by its own type, so int 5 and decimal 5 operands give unequal
+            // predicates even though they compare the same in IsTrue.
+            return HashCode.Combine(nameof(Equals), FieldId, Value, Inclusive);
+        }
+
+        public override bool IsTrue(IValueRetriever vr)
+        {
+            var value = vr.Retrieve(FieldId);
+            // A missing answer never passes the comparison.
+            if (value == null) return false;
+            // int and decimal compare across each other, so an int answer of 5 against a decimal
+            // operand of 4.5 is true. DateTime and TimeSpan compare only with their own type; any
+            // other pairing is false rather than an error.
+            return value switch {
+                int valueInt => Value switch {
+                    int v => Inclusive ? valueInt >= v : valueInt > v,
+                    decimal v => Inclusive ? valueInt >= v : valueInt > v,
+                    _ => false
+                },
+                decimal valueDecimal => Value switch {
+                    int v => Inclusive ? valueDecimal >= v : valueDecimal > v,
+                    decimal v => Inclusive ? valueDecimal >= v : valueDecimal > v,
+                    _ => false
+                },
+                DateTime valueDatetime => Value switch {
+                    DateTime v => Inclusive ? valueDatetime >= v : valueDatetime > v,
+                    _ => false
+                },
+                TimeSpan valueDuration => Value switch {
+                    TimeSpan v => Inclusive ? valueDuration >= v : valueDuration > v,
+                    _ => false
+                },
+                _ => false
+            };
+        }
+
+        public static bool operator ==(GreaterThanValue? left, GreaterThanValue? right)
+        {
+            return EqualityComparer<GreaterThanValue>.Default.Equals(left, right);
+        }
+
+        public static bool operator !=(GreaterThanValue? left, GreaterThanValue? right)
+        {
+            return !(left == right);
+        }
+    }
+}
