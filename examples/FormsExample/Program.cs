@@ -8,6 +8,7 @@ using Welvevex.Matchreporting.Forms.Rules;
 var nameId = Guid.NewGuid();
 var goalsId = Guid.NewGuid();
 var positionId = Guid.NewGuid();
+var photoId = Guid.NewGuid();
 
 var question = new Question(
     Guid.NewGuid(), "Player of the match", "Who stood out?", false, 0, default, new SimpleFieldSet(),
@@ -16,6 +17,7 @@ var question = new Question(
         new IntField(goalsId, "Goals", "0", 0, null, 1, null),
         new SelectField(positionId, "Position", "Choose", false,
             [new FieldOption("keeper", "Goalkeeper", null), new FieldOption("outfield", "Outfield player", null)], null),
+        new FileField(photoId, "Photo", "Team photo", 1, 10 * 1024 * 1024, 50 * 1024 * 1024, ["image/png", "image/jpeg"]),
     ],
     [new InvisibilityRule([goalsId], new EqualsValue(positionId, "keeper"))],
     [

@@ -35,8 +35,8 @@ public sealed class FileField : Field, IEquatable<FileField>
     }
 
     /// <summary>
-    /// The copy materializes the mime types into a new list. Equals compares AllowedMimeTypes by
-    /// reference, so a copy does not equal its source unless the two are the same object.
+    /// The copy materializes the mime types into a new list. Equals compares AllowedMimeTypes in
+    /// order with SequenceEqual, so a copy equals its source.
     /// </summary>
     private FileField( FileField other ) 
         : base( other ) => (this.MaxAllowedFiles, this.MaxAllowedFileSize, this.MaxAllowedFileSizeVideos, this.AllowedMimeTypes) = 
@@ -101,7 +101,7 @@ public sealed class FileField : Field, IEquatable<FileField>
            && this.MaxAllowedFiles == other.MaxAllowedFiles
            && this.MaxAllowedFileSize == other.MaxAllowedFileSize
            && this.MaxAllowedFileSizeVideos == other.MaxAllowedFileSizeVideos
-           && EqualityComparer<IEnumerable<string>>.Default.Equals( this.AllowedMimeTypes, other.AllowedMimeTypes )
+           && this.AllowedMimeTypes.SequenceEqual( other.AllowedMimeTypes )
         ;
 
 

@@ -18,6 +18,14 @@ public class DeepCopyTests
         Assert.All(parts.Zip(copiedParts), pair => Assert.NotSame(pair.First, pair.Second));
     }
 
+    [Fact]
+    public void A_FileField_copy_equals_its_source_but_not_a_field_with_other_mime_types()
+    {
+        var field = new FileField(Sample.Photo, "Photo", "", null, 1024, 2048, ["image/png"]);
+        Assert.True(field.DeepCopy().Equals(field));
+        Assert.False(field.Equals(new FileField(Sample.Photo, "Photo", "", null, 1024, 2048, ["image/png", "image/jpeg"])));
+    }
+
     static IEnumerable<object> Parts(Form form) =>
         form.Sections.SelectMany(section => new object[] { section }
             .Concat(section.Questions.SelectMany(question => new object[] { question, question.FieldSet }

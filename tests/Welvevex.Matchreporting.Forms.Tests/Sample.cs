@@ -12,7 +12,7 @@ static class Sample
 {
     public static readonly Guid Name = Guid.NewGuid(), Goals = Guid.NewGuid(), Rating = Guid.NewGuid(),
         Date = Guid.NewGuid(), Kickoff = Guid.NewGuid(), Played = Guid.NewGuid(), Venue = Guid.NewGuid(),
-        Result = Guid.NewGuid(), Position = Guid.NewGuid();
+        Result = Guid.NewGuid(), Position = Guid.NewGuid(), Photo = Guid.NewGuid();
 
     public static Answers Good() => new() { [Name] = "Anna Berg", [Goals] = 2, [Date] = new DateTime(2026, 5, 1), [Position] = new List<object> { "outfield" } };
     public static Answers Bad() => new() { [Name] = " ", [Goals] = -1, [Date] = new DateTime(2031, 1, 1), [Position] = new List<object> { "keeper" } };
@@ -28,6 +28,7 @@ static class Sample
         new ToggleField(Venue, "Venue", "", new FieldOption("home", "Home", "green"), new FieldOption("away", "Away", null), ""),
         new RadioField(Result, "Result", "", [new FieldOption("win", "Win", null), new FieldOption("loss", "Loss", null)], "win"),
         new SelectField(Position, "Position", "Choose", false, [new FieldOption("keeper", "Goalkeeper", null), new FieldOption("outfield", "Outfield", null)], null),
+        new FileField(Photo, "Photo", "", 1, 10485760, 52428800, ["image/png", "image/jpeg"]),
     ];
 
     public static List<ValidationRule> ValidationRules() =>
