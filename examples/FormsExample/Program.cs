@@ -1,3 +1,4 @@
+using System.Text.Json;
 using Welvevex.Matchreporting.Forms;
 using Welvevex.Matchreporting.Forms.Extensions;
 using Welvevex.Matchreporting.Forms.FieldSets;
@@ -43,6 +44,14 @@ foreach (var (title, answers) in answerSets)
 }
 
 Console.WriteLine($"DeepCopy equals: {form.DeepCopy().Equals(form)}");
+
+var loaded = JsonSerializer.Deserialize<Form>(JsonSerializer.Serialize(form))!;
+var loadedQuestion = loaded.Sections.Single().Questions.Single();
+Console.WriteLine($"Loaded from JSON equals: {loaded.Equals(form)}");
+foreach (var (title, answers) in answerSets)
+{
+    Console.WriteLine($"{title}, loaded form: Validate: [{string.Join(", ", loadedQuestion.Validate(new DictionaryValueRetriever(answers)))}]");
+}
 
 /// <summary>
 /// The caller's store of answers: the value entered for each field, by field id.

@@ -1,8 +1,12 @@
+using System.Text.Json.Serialization;
+
 namespace Welvevex.Matchreporting.Forms.FieldSets;
 
 /// <summary>
 /// Abstract base for field sets; subclasses provide copying, equality and hashing.
 /// </summary>
+[JsonDerivedType(typeof(SimpleFieldSet), nameof(SimpleFieldSet))]
+[JsonDerivedType(typeof(TableFieldSet), nameof(TableFieldSet))]
 public abstract class FieldSet : IEquatable<FieldSet>
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using System.Text.Json.Serialization;
 using Welvevex.Matchreporting.Core.Contracts;
 
 namespace Welvevex.Matchreporting.Forms.Fields;
@@ -6,6 +7,16 @@ namespace Welvevex.Matchreporting.Forms.Fields;
 /// <summary>
 /// Base class for all <see cref="Form"/> fields.
 /// </summary>
+[JsonDerivedType(typeof(CheckboxField), nameof(CheckboxField))]
+[JsonDerivedType(typeof(DateField), nameof(DateField))]
+[JsonDerivedType(typeof(DecimalField), nameof(DecimalField))]
+[JsonDerivedType(typeof(FileField), nameof(FileField))]
+[JsonDerivedType(typeof(IntField), nameof(IntField))]
+[JsonDerivedType(typeof(RadioField), nameof(RadioField))]
+[JsonDerivedType(typeof(SelectField), nameof(SelectField))]
+[JsonDerivedType(typeof(TextField), nameof(TextField))]
+[JsonDerivedType(typeof(TimeField), nameof(TimeField))]
+[JsonDerivedType(typeof(ToggleField), nameof(ToggleField))]
 public abstract class Field : IDeepCopy<Field>, IEquatable<Field>
 {
     /// <param name="fieldId">The field reference's <see cref="Guid"/>. </param>

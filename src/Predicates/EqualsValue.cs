@@ -22,6 +22,7 @@ namespace Welvevex.Matchreporting.Forms.Predicates
         }
 
         public Guid FieldId { get; }
+        [JsonConverter(typeof(OperandJsonConverter))]
         public object Value { get; }
 
         public override EqualsValue DeepCopy()

@@ -23,6 +23,7 @@ namespace Welvevex.Matchreporting.Forms.Predicates
         }
 
         public Guid FieldId { get; }
+        [JsonConverter(typeof(OperandJsonConverter))]
         public object Value { get; }
         public bool Inclusive { get; }
 

@@ -1,3 +1,4 @@
+using System.Text.Json.Serialization;
 using Welvevex.Matchreporting.Core.Contracts;
 
 namespace Welvevex.Matchreporting.Forms.Predicates;
@@ -6,6 +7,18 @@ namespace Welvevex.Matchreporting.Forms.Predicates;
 /// Base of all predicates; subclasses must provide deep copying, equality and evaluation against
 /// entered values.
 /// </summary>
+[JsonDerivedType(typeof(All), nameof(All))]
+[JsonDerivedType(typeof(Any), nameof(Any))]
+[JsonDerivedType(typeof(Email), nameof(Email))]
+[JsonDerivedType(typeof(EqualsValue), nameof(EqualsValue))]
+[JsonDerivedType(typeof(False), nameof(False))]
+[JsonDerivedType(typeof(GreaterThanValue), nameof(GreaterThanValue))]
+[JsonDerivedType(typeof(LesserThanValue), nameof(LesserThanValue))]
+[JsonDerivedType(typeof(NonEmpty), nameof(NonEmpty))]
+[JsonDerivedType(typeof(Not), nameof(Not))]
+[JsonDerivedType(typeof(Phone), nameof(Phone))]
+[JsonDerivedType(typeof(RegularExpression), nameof(RegularExpression))]
+[JsonDerivedType(typeof(True), nameof(True))]
 public abstract class Predicate : IDeepCopy<Predicate>
 {
     public Predicate()
