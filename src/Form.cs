@@ -46,9 +46,8 @@ namespace Welvevex.Matchreporting.Forms
 
         public override int GetHashCode()
         {
-            // HashCode.Combine over the enumerable hashes the collection reference, not its items,
-            // so forms that are Equals can still hash differently.
-            return HashCode.Combine(Sections);
+            // The sections are hashed item by item and in order, as Equals compares them.
+            return HashCode.Combine(Sections.Aggregate(0, HashCode.Combine));
         }
 
         public static bool operator ==(Form? left, Form? right)

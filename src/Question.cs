@@ -101,11 +101,10 @@ namespace Welvevex.Matchreporting.Forms
             hash.Add(ShowNPreviousAnswers);
             hash.Add(PreviousAnswersTarget);
             hash.Add(FieldSet);
-            // The collections are added by reference, so the hash follows the collection instances
-            // rather than their contents.
-            hash.Add(Fields);
-            hash.Add(InvisibilityRules);
-            hash.Add(ValidationRules);
+            // The collections are added item by item, so the hash follows their contents.
+            foreach (var field in Fields) hash.Add(field);
+            foreach (var rule in InvisibilityRules) hash.Add(rule);
+            foreach (var rule in ValidationRules) hash.Add(rule);
             return hash.ToHashCode();
         }
 

@@ -57,9 +57,8 @@ namespace Welvevex.Matchreporting.Forms
 
         public override int GetHashCode()
         {
-            // Questions is hashed by reference, so equal sections with separate question lists
-            // usually hash differently.
-            return HashCode.Combine(Title, Description, Questions);
+            // Questions is hashed item by item, so equal sections hash alike.
+            return HashCode.Combine(Title, Description, Questions.Aggregate(0, HashCode.Combine));
         }
 
         public static bool operator ==(Section? left, Section? right)

@@ -108,7 +108,7 @@ public sealed class FileField : Field, IEquatable<FileField>
     /// <inheritdoc />
     public override int GetHashCode() 
         => HashCode.Combine( this.FieldId, this.Label, this.Placeholder,
-            this.MaxAllowedFiles, this.MaxAllowedFileSize, this.MaxAllowedFileSizeVideos, this.AllowedMimeTypes );
+            this.MaxAllowedFiles, this.MaxAllowedFileSize, this.MaxAllowedFileSizeVideos, this.AllowedMimeTypes.Aggregate( 0, HashCode.Combine ) );
 
 
     #region Operators

@@ -74,7 +74,7 @@ public sealed class RadioField : Field, IEquatable<RadioField>
 
     /// <inheritdoc />
     public override int GetHashCode() 
-        => HashCode.Combine( this.FieldId, this.Label, this.Placeholder, this.Options, this.DefaultValue );
+        => HashCode.Combine( this.FieldId, this.Label, this.Placeholder, this.Options.Aggregate( 0, HashCode.Combine ), this.DefaultValue );
 
 
     #region Operators

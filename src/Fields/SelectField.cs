@@ -82,7 +82,8 @@ public sealed class SelectField : Field, IEquatable<SelectField>
 
     /// <inheritdoc />
     public override int GetHashCode() 
-        => HashCode.Combine( this.FieldId, this.Label, this.Placeholder, this.SelectMultiple, this.Options, this.DefaultValues );
+        => HashCode.Combine( this.FieldId, this.Label, this.Placeholder, this.SelectMultiple,
+            this.Options.Aggregate( 0, HashCode.Combine ), this.DefaultValues?.Aggregate( 0, HashCode.Combine ) ?? 0 );
 
 
     #region Operators

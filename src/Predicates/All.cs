@@ -48,9 +48,8 @@ namespace Welvevex.Matchreporting.Forms.Predicates
 
         public override int GetHashCode()
         {
-            // The hash comes from the list reference, so two equal All predicates usually hash
-            // differently.
-            return HashCode.Combine(Predicates);
+            // The children are hashed item by item, so two equal All predicates hash alike.
+            return HashCode.Combine(Predicates.Aggregate(0, HashCode.Combine));
         }
 
         public override bool IsTrue(IValueRetriever vr)

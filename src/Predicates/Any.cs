@@ -47,9 +47,8 @@ namespace Welvevex.Matchreporting.Forms.Predicates
 
         public override int GetHashCode()
         {
-            // Hashing the list reference means equal Any predicates usually produce different
-            // hashes.
-            return HashCode.Combine(Predicates);
+            // The children are hashed item by item, so equal Any predicates hash alike.
+            return HashCode.Combine(Predicates.Aggregate(0, HashCode.Combine));
         }
 
         public override bool IsTrue(IValueRetriever vr)

@@ -66,12 +66,12 @@ public class NonEmpty : Predicate, IEquatable<NonEmpty>
         // caught by the first arm, so a whitespace-only string counts as empty.
         var  value = vr.Retrieve( this.FieldId );
         
-        // A list of value types such as List<int> is not IEnumerable<object>, so it reaches the
-        // last arm and counts as non-empty even with no items.
+        // Any other sequence, including a list of value types such as List<int>, counts as empty
+        // when it has no items.
         return value switch
         {
             string s => !String.IsNullOrWhiteSpace( s ),
-            IEnumerable<object> e => e.Any(),
+            System.Collections.IEnumerable e => e.Cast<object>().Any(),
             _ => value is not null
         };
     }

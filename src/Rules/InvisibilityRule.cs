@@ -47,9 +47,9 @@ namespace Welvevex.Matchreporting.Forms.Rules
 
         public override int GetHashCode()
         {
-            // InvisibleFields is hashed by reference, so equal rules with separate id arrays
-            // usually hash differently.
-            return HashCode.Combine(InvisibleFields, InvisibleWhen);
+            // InvisibleFields is hashed item by item, so equal rules with separate id arrays hash
+            // alike.
+            return HashCode.Combine(InvisibleFields.Aggregate(0, HashCode.Combine), InvisibleWhen);
         }
 
         public static bool operator ==(InvisibilityRule? left, InvisibilityRule? right)

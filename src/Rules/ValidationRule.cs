@@ -54,8 +54,8 @@ namespace Welvevex.Matchreporting.Forms.Rules
 
         public override int GetHashCode()
         {
-            // The id collection is hashed by reference, not by its contents.
-            return HashCode.Combine(InvalidFields, ValidWhen, ErrorMessage);
+            // The id collection is hashed by its contents, not by reference.
+            return HashCode.Combine(InvalidFields.Aggregate(0, HashCode.Combine), ValidWhen, ErrorMessage);
         }
 
         public static bool operator ==(ValidationRule? left, ValidationRule? right)

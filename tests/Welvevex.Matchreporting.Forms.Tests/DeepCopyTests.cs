@@ -16,6 +16,7 @@ public class DeepCopyTests
         var copiedParts = Parts(copy).ToList();
         Assert.Equal(parts.Count, copiedParts.Count);
         Assert.All(parts.Zip(copiedParts), pair => Assert.NotSame(pair.First, pair.Second));
+        Assert.All(parts.Zip(copiedParts), pair => Assert.Equal(pair.First.GetHashCode(), pair.Second.GetHashCode()));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using Welvevex.Matchreporting.Forms.FieldSets;
 using Welvevex.Matchreporting.Forms.Fields;
+using Welvevex.Matchreporting.Forms.Predicates;
 
 namespace Welvevex.Matchreporting.Forms.Tests;
 
@@ -9,6 +10,8 @@ public class EqualityTests
     public void Forms_built_alike_are_equal_and_differ_by_one_detail()
     {
         Assert.True(Sample.NewForm().Equals(Sample.NewForm()));
+        Assert.Contains(Sample.NewForm(), new HashSet<Form> { Sample.NewForm() });
+        Assert.Contains(new Any([new True()]), new HashSet<Predicate> { new Any([new True()]) });
         var fields = Sample.Fields();
         fields[0] = new TextField(Sample.Name, "Name", "Full name", 2, "", "");
         Assert.False(Sample.NewQuestion(fields).Equals(Sample.NewQuestion()));
@@ -34,11 +37,12 @@ public class EqualityTests
     }
 
     [Fact]
-    public void SelectField_null_and_empty_DefaultValues_compare_equal()
+    public void SelectField_null_and_empty_DefaultValues_compare_and_hash_equal()
     {
         FieldOption[] options = [new("keeper", "Goalkeeper", null)];
         var withNull = new SelectField(Sample.Position, "Position", "", true, options, null);
         Assert.True(withNull.Equals(new SelectField(Sample.Position, "Position", "", true, options, [])));
+        Assert.Equal(withNull.GetHashCode(), new SelectField(Sample.Position, "Position", "", true, options, []).GetHashCode());
         Assert.False(withNull.Equals(new SelectField(Sample.Position, "Position", "", true, options, ["keeper"])));
     }
 }

@@ -77,6 +77,7 @@ public class PredicateTests
         { " \t", false },
         { new List<object>(), false },
         { new List<object> { "keeper" }, true },
+        { new List<int>(), false },
         { 0, true },
         { null, false },
     };
