@@ -51,7 +51,7 @@ namespace Welvevex.Matchreporting.Forms.Predicates
         {
             // The hash uses Value's own hash, so a boxed int 3 and a decimal 3 fall under
             // different rules for both hash and Equals.
-            return HashCode.Combine(nameof(Equals), FieldId, Value);
+            return HashCode.Combine(nameof(EqualsValue), FieldId, Value);
         }
 
         public override bool IsTrue(IValueRetriever vr)

@@ -54,7 +54,7 @@ namespace Welvevex.Matchreporting.Forms.Predicates
         {
             // Value is hashed by its own type, so int 5 and decimal 5 operands give unequal
             // predicates even though they compare the same in IsTrue.
-            return HashCode.Combine(nameof(Equals), FieldId, Value, Inclusive);
+            return HashCode.Combine(nameof(GreaterThanValue), FieldId, Value, Inclusive);
         }
 
         public override bool IsTrue(IValueRetriever vr)

@@ -54,7 +54,7 @@ namespace Welvevex.Matchreporting.Forms.Predicates
         {
             // Value is hashed by its own type, so int and decimal operands with the same number
             // give unequal predicates.
-            return HashCode.Combine(nameof(Equals), FieldId, Value, Inclusive);
+            return HashCode.Combine(nameof(LesserThanValue), FieldId, Value, Inclusive);
         }
 
         public override bool IsTrue(IValueRetriever vr)
